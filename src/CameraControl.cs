@@ -12,8 +12,8 @@ public class CameraControl : MonoBehaviour {
 	void Update () {
 		// Yaw turns the character body; pitch below only tilts this camera locally.
 		character.Rotate(Vector3.up, Input.GetAxis("Mouse X") * sensitivity);
-		rotX = Mathf.Clamp (rotX, minAngle, maxAngle);		//clamps rotation of look to specified angles
 		rotX += -Input.GetAxis("Mouse Y") * sensitivity;
+		rotX = Mathf.Clamp (rotX, minAngle, maxAngle);		//clamps rotation of look to specified angles
 		transform.localEulerAngles = new Vector3(rotX, 0.0f, 0.0f);
 	}
 }

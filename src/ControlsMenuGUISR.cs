@@ -406,7 +406,7 @@ public class ControlsMenuGUISR : MonoBehaviour
 		PlayerPrefsX.SetBool("accessMidnightJunction", Vault.accessMidnightJunction);
 		PlayerPrefsX.SetBool("accessHarmonyHall", Vault.accessHarmonyHall);
 		PlayerPrefsX.SetBool("accessLaCulebra", Vault.accessLaCulebra);
-		PlayerPrefsX.SetBool("lightsOnEntrance", Vault.lightsOnMainCorridor);
+		PlayerPrefsX.SetBool("lightsOnEntrance", Vault.lightsOnEntrance);
 		PlayerPrefsX.SetBool("lightsOnMainCorridor", Vault.lightsOnMainCorridor);
 		PlayerPrefsX.SetBool("lightsOnDecorationPassage", Vault.lightsOnDecorationPassage);
 		PlayerPrefsX.SetBool("lightsOnSnowyRiverNorth", Vault.lightsOnSnowyRiverNorth);
