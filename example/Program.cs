@@ -30,8 +30,10 @@ public static class Program
 		Engine.Frame();
 	}
 
+	// Numbers are read and written with a dot, whatever the machine's culture.
 	public static void Run(string line)
 	{
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0) return;
 		try

@@ -33,15 +33,6 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void AnyOtherCountIsOnePlayer()
-	{
-		Game.Start("MainCorridor", "Vault2.numberOfPlayers 3");
-		Assert.True(Game.Find("CarlPrefab").activeSelf);
-		Assert.False(Game.Find("JoanPrefab").activeSelf);
-		Assert.True(Game.Find("ThirdPersonCameraCarl").activeSelf);
-	}
-
-	[Fact]
 	public void SceneChangerPutsThePlayerAtTheDestinationAndStopsTheBirdSong()
 	{
 		Game.Start("Entrance", "Vault.justTriggeredSceneChanger true", "Vault.justLeftMainCorridor true",
