@@ -21,7 +21,6 @@ public static class Program
 	// Sets the screen to 980x640 (GUI scale 1), loads the scene and runs its first frame.
 	public static void Start(string scene)
 	{
-		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Screen.width = 980;
 		Screen.height = 640;
 		Engine.quit = false;

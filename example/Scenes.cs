@@ -40,7 +40,8 @@ public static class Scenes
 	}
 
 	// A column at the left edge of the first-person view from the start (37 px in, 30 px a slot
-	// down from 200 px), where no button of the menus, notes or exams is drawn.
+	// down from 200 px; slot 4 at eye height), where no button of the menus, notes or exams is
+	// drawn. The rays to it pass above the ceiling.
 	static Vector3 Slot(int slot) => new Vector3(-2.45f, 2.25f - 0.162f * slot, 3.2f);
 
 	static CaveNote Note(string name, int slot, string text3, string text4)
