@@ -13,11 +13,13 @@ namespace UnityEngine
 		// The first enabled camera tagged MainCamera on an active object.
 		public static Camera main => Engine.components.OfType<Camera>().FirstOrDefault(c => c.enabled && c.gameObject.activeInHierarchy && c.gameObject.tag == "MainCamera");
 
-		// A ray from the camera's position through a screen point (pixels from the bottom left),
-		// by its vertical field of view and the screen's aspect.
+		// Half the view's height at depth 1, by the vertical field of view, and the screen's aspect.
+		float tan => (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
+		static float aspect => (float)Screen.width / Screen.height;
+
+		// A ray from the camera's position through a screen point (pixels from the bottom left).
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			float tan = (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2), aspect = (float)Screen.width / Screen.height;
 			var direction = new Vector3((2 * position.x / Screen.width - 1) * tan * aspect, (2 * position.y / Screen.height - 1) * tan, 1);
 			return new Ray(transform.position, transform.rotation * direction);
 		}
@@ -26,7 +28,6 @@ namespace UnityEngine
 		// point shows.
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
-			float tan = (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2), aspect = (float)Screen.width / Screen.height;
 			var local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
 			return new Vector3((local.x / (local.z * tan * aspect) + 1) * Screen.width / 2, (local.y / (local.z * tan) + 1) * Screen.height / 2, local.z);
 		}

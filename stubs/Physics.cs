@@ -5,33 +5,29 @@ using System.Linq;
 
 namespace UnityEngine
 {
+	// Each collider is a box around its centre.
 	public abstract class Collider : Component
 	{
-		internal abstract Vector3 Center { get; }
+		public Vector3 center;
+		internal Vector3 Center => transform.TransformPoint(center);
 		internal abstract Vector3 HalfSize { get; }
 	}
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center;
 		public Vector3 size = Vector3.one;
-		internal override Vector3 Center => transform.TransformPoint(center);
 		internal override Vector3 HalfSize => size / 2;
 	}
 
 	public class CapsuleCollider : Collider
 	{
-		public Vector3 center;
 		public float height = 2, radius = 0.5f;
-		internal override Vector3 Center => transform.TransformPoint(center);
 		internal override Vector3 HalfSize => new Vector3(radius, height / 2, radius);
 	}
 
 	public class CharacterController : Collider
 	{
-		public Vector3 center;
 		public float height = 2, radius = 0.5f;
-		internal override Vector3 Center => transform.TransformPoint(center);
 		internal override Vector3 HalfSize => new Vector3(radius, height / 2, radius);
 	}
 
