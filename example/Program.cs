@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 /// <summary>
@@ -40,9 +41,9 @@ public static class Program
 			switch (words[0])
 			{
 				case "key":
-					// key NAMES [N]: the names may hold spaces and are joined by +
+					// key NAMES [N]: the names may hold spaces and are joined by +; the + of [+] joins none
 					bool counted = words.Length > 2 && int.TryParse(words[^1], out _);
-					Hold(string.Join(" ", words[1..(counted ? ^1 : ^0)]).Split('+'), counted ? int.Parse(words[^1]) : 1);
+					Hold(Regex.Split(string.Join(" ", words[1..(counted ? ^1 : ^0)]), @"(?<!\[)\+(?!\])"), counted ? int.Parse(words[^1]) : 1);
 					break;
 				case "click":
 					if (words.Length > 2 && float.TryParse(words[1], out float x) && float.TryParse(words[2], out float y))

@@ -64,6 +64,7 @@ public static class Scenes
 		capsule.height = 1.8f;
 		capsule.center = new Vector3(0, 0.9f, 0);
 		capsule.radius = 0.3f;
+		Child(carl, "CrawlCollider", Vector3.zero);
 		carl.AddComponent<StandardLocomotionControlScriptCQ5CrawlRigBdy>();
 		AddChangeCamera(carl, "Carl");
 		carl.AddComponent<MapPad>();

@@ -30,6 +30,12 @@ public class PlayerTests
 		// Vault copies the count from Vault2 every frame.
 		Game.Do("set Vault.numberOfPlayers 5", "frames 1");
 		Assert.Equal(2, Vault.numberOfPlayers);
+
+		// Both crawl: Joan moves on Vertical, Carl on Vertical1.
+		Game.Do("key c", "axis Vertical 1", "axis Vertical1 0.5", "frames 50");
+		var joan = Game.At("JoanPrefab").position.z;
+		var carl = Game.At("CarlPrefab").position.z;
+		Assert.True(joan > carl && carl > 0, $"Joan at {joan}, Carl at {carl}");
 	}
 
 	[Fact]
