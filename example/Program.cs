@@ -164,8 +164,7 @@ public static class Program
 				Animator a => $"enabled={a.enabled} speed={a.speed} " + string.Join(" ", a.parameters.Select(p => p.Key + "=" + p.Value)),
 				AudioSource s => $"enabled={s.enabled} playing={s.isPlaying}",
 				Behaviour b => $"enabled={b.enabled}",
-				CapsuleCollider c => $"height={c.height} center={c.center}",
-				CharacterController c => $"height={c.height} center={c.center}",
+				Capsule c => $"height={c.height} center={c.center}",
 				Rigidbody r => $"useGravity={r.useGravity} isKinematic={r.isKinematic}",
 				_ => ""
 			};

@@ -59,12 +59,7 @@ public static class Scenes
 	static void Carl()
 	{
 		var carl = Player("CarlPrefab", "Carl", false);
-		carl.AddComponent<Rigidbody>();
-		var capsule = carl.AddComponent<CapsuleCollider>();
-		capsule.height = 1.8f;
-		capsule.center = new Vector3(0, 0.9f, 0);
-		capsule.radius = 0.3f;
-		Child(carl, "CrawlCollider", Vector3.zero);
+		AddBody<CapsuleCollider>(carl);
 		carl.AddComponent<StandardLocomotionControlScriptCQ5CrawlRigBdy>();
 		AddChangeCamera(carl, "Carl");
 		carl.AddComponent<MapPad>();
@@ -75,12 +70,7 @@ public static class Scenes
 	static void Joan()
 	{
 		var joan = Player("JoanPrefab", "Joan", true);
-		joan.AddComponent<Rigidbody>();
-		var controller = joan.AddComponent<CharacterController>();
-		controller.height = 1.8f;
-		controller.center = new Vector3(0, 0.9f, 0);
-		controller.radius = 0.3f;
-		Child(joan, "CrawlCollider", Vector3.zero);
+		AddBody<CharacterController>(joan);
 		joan.AddComponent<StandardLocomotionControlScriptCQ6CrawlCharCtrl>();
 		var change = joan.AddComponent<ChangeCameraCrawlVersion>();
 		change.FirstPersonCamera = View(joan, "First", "Joan");
@@ -97,6 +87,18 @@ public static class Scenes
 		vincent.AddComponent<StandardLocomotionControlScriptCQ5>();
 		AddChangeCamera(vincent, "Vincent");
 		View(vincent, "First", "Vincent").gameObject.AddComponent<CameraControl>().character = vincent.transform;
+	}
+
+	// A crawler's body: a rigidbody, a capsule 1.8 m tall standing on the origin and the
+	// CrawlCollider at its feet.
+	static void AddBody<T>(GameObject player) where T : Capsule, new()
+	{
+		player.AddComponent<Rigidbody>();
+		var body = player.AddComponent<T>();
+		body.height = 1.8f;
+		body.center = new Vector3(0, 0.9f, 0);
+		body.radius = 0.3f;
+		Child(player, "CrawlCollider", Vector3.zero);
 	}
 
 	static void AddChangeCamera(GameObject player, string who)

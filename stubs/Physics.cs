@@ -19,17 +19,16 @@ namespace UnityEngine
 		internal override Vector3 HalfSize => size / 2;
 	}
 
-	public class CapsuleCollider : Collider
+	// Not in the engine: the height and radius that both capsule colliders below have.
+	public abstract class Capsule : Collider
 	{
 		public float height = 2, radius = 0.5f;
 		internal override Vector3 HalfSize => new Vector3(radius, height / 2, radius);
 	}
 
-	public class CharacterController : Collider
-	{
-		public float height = 2, radius = 0.5f;
-		internal override Vector3 HalfSize => new Vector3(radius, height / 2, radius);
-	}
+	public class CapsuleCollider : Capsule { }
+
+	public class CharacterController : Capsule { }
 
 	public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
 
