@@ -95,14 +95,15 @@ public class MenuTests
 	[Fact]
 	public void HelpShowsTheDesktopOrTheMobileHelp()
 	{
+		const string desktopHelp = "Click on yellow sphere to teleport.";
 		Game.Start("MainCorridor", "Vault.platform desktop");
 		Game.Do("click 85 35");
-		Assert.True(Game.Shows("Caver Quest Version 6.7.1"));
+		Assert.True(Game.Shows(desktopHelp));
 		Game.Do("click 850 560", "frames 1");
-		Assert.False(Game.Shows("Caver Quest Version 6.7.1"));
+		Assert.False(Game.Shows(desktopHelp));
 
 		Game.Do("set Vault.platform mobile", "click 85 35");
-		Assert.False(Game.Shows("Caver Quest Version 6.7.1"));
+		Assert.False(Game.Shows(desktopHelp));
 		Game.Do("click 450 340");
 		Assert.False(Game.Find("CarlPrefab/Hips/Spine/Spine1/Spine2/Neck/Neck1/Head/CovidMask").activeSelf);
 		Game.Do("click 450 420", "frames 1");
