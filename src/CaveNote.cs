@@ -153,11 +153,11 @@ public class CaveNote : MonoBehaviour
 		hit = new RaycastHit();
 		// The hit must be target1's own transform, so a collider on a child does not count.
 		// Camera.main needs a camera tagged MainCamera.
-		if (Input.GetMouseButton (0) && Cursor.visible && Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit) && hit.transform == target1) 
+		if (Input.GetMouseButtonDown (0) && Cursor.visible && Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit) && hit.transform == target1) 
 		//if user clicks on cave note do x
 		{
-			// This runs every frame the button is held on the note, and each Play call restarts
-			// the clip from its beginning.
+			// This runs in the frame the button goes down on the note, so holding it does not
+			// restart the clip.
 			menuActive1 = true;
 			if (target1.name == "cnSRS21p2LecturerWaterOrigin") 			// if the note is the water origin lecture
 				gameObject.GetComponent<AudioSource>().Play();							// the lecture starts when the note is clicked

@@ -527,6 +527,7 @@ private int answersum;
             {
                 menuActive0 = false;
                 answersum = 0;
+                menusAndControlSwitch = true;
             }
             else if(answersum > 0)
             {
@@ -626,6 +627,7 @@ private int answersum;
             {
                 menuActive0 = false;
                 answersum = 0;
+                menusAndControlSwitch = true;
             }
             else if(answersum > 0)
             {
@@ -636,11 +638,11 @@ private int answersum;
         if(target1.name == "ExamStarryNight")
         {
             GUI.Box(new Rect(5,0,500,130),"What is the black material \non the cave walls?");
-            if(GUI.Button(new Rect(15,90,500,35),"Charcoal deposits from floods"))
+            if(GUI.Button(new Rect(115,190,290,25),"Charcoal deposits from floods"))
             {
                 answer1 = 2;
             }
-            if(GUI.Button(new Rect(15,150,500,35),"Washed in fungus"))
+            if(GUI.Button(new Rect(115,230,290,25),"Washed in fungus"))
             {
                 answer2 = 4;
             }
@@ -722,6 +724,7 @@ private int answersum;
             {
                 menuActive0 = false;
                 answersum = 0;
+                menusAndControlSwitch = true;
             }
             else if(answersum > 0)
             {
@@ -814,7 +817,7 @@ private int answersum;
                     Vault.raiseBarrierPlungePool = false;
                 }
             }
-            // This exam also sets menusAndControlSwitch, so Update turns the player's controls
+            // Closing also sets menusAndControlSwitch, so Update turns the player's controls
             // back on in the following frames.
             if(answersum == 5156)
             {
@@ -918,6 +921,7 @@ private int answersum;
             {
                 menuActive0 = false;
                 answersum = 0;
+                menusAndControlSwitch = true;
             }
             else if(answersum > 0)
             {
@@ -1015,6 +1019,7 @@ private int answersum;
             {
                 menuActive0 = false;
                 answersum = 0;
+                menusAndControlSwitch = true;
             }
             else if(answersum > 0)
             {
@@ -1112,6 +1117,7 @@ private int answersum;
             {
                 menuActive0 = false;
                 answersum = 0;
+                menusAndControlSwitch = true;
             }
             else if(answersum > 0)
             {
@@ -1209,6 +1215,7 @@ private int answersum;
             {
                 menuActive0 = false;
                 answersum = 0;
+                menusAndControlSwitch = true;
             }
             else if(answersum > 0)
             {
@@ -1306,6 +1313,7 @@ private int answersum;
             {
                 menuActive0 = false;
                 answersum = 0;
+                menusAndControlSwitch = true;
             }
             else if(answersum > 0)
             {

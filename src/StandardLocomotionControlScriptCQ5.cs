@@ -144,7 +144,7 @@ public class StandardLocomotionControlScriptCQ5 : MonoBehaviour
 		currentBaseState = anim.GetCurrentAnimatorStateInfo(0); // set our currentBaseState variable to the current state of the Base Layer (0) of animation
 
 		//if no stretch counter
-		I_Counter += Time.fixedDeltaTime / armStretchDelayFactor;
+		I_Counter += Time.deltaTime / armStretchDelayFactor;
 		// Leaving the idle state restarts the count, so the alternate idle animation only appears
 		// after an uninterrupted idle.
 		if (currentBaseState.fullPathHash != idleState)
@@ -210,7 +210,7 @@ public class StandardLocomotionControlScriptCQ5 : MonoBehaviour
 
 		// The movement keys below only act in fly mode; walking otherwise comes from the
 		// Animator's Speed and Direction.
-		if (Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.DownArrow) || Input.GetKey(KeyCode.Mouse0))
+		if (Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.UpArrow) || Input.GetKey(KeyCode.Mouse0))
 		{
 
 			if (flymode == true)
@@ -283,7 +283,7 @@ public class StandardLocomotionControlScriptCQ5 : MonoBehaviour
 			}
 		}
 
-		if (Input.GetKey(KeyCode.D) || Input.GetKey(KeyCode.DownArrow))
+		if (Input.GetKey(KeyCode.D) || Input.GetKey(KeyCode.RightArrow))
 		{
 			if (flymode == true)
 			{

@@ -324,7 +324,7 @@ public class StandardLocomotionControlScriptCQ5CrawlRigBdy : MonoBehaviour
 		currentBaseState = anim.GetCurrentAnimatorStateInfo(0); // set our currentBaseState variable to the current state of the Base Layer (0) of animation
 
 		//if no stretch counter
-		I_Counter += Time.fixedDeltaTime / armStretchDelayFactor;
+		I_Counter += Time.deltaTime / armStretchDelayFactor;
 		if (currentBaseState.fullPathHash != idleState)
 		{
 			I_Counter = 0;
@@ -385,7 +385,7 @@ public class StandardLocomotionControlScriptCQ5CrawlRigBdy : MonoBehaviour
 		}
 
 
-		if (Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.DownArrow) || Input.GetKey(KeyCode.Mouse0))
+		if (Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.UpArrow) || Input.GetKey(KeyCode.Mouse0))
 		{
 
 			if (flymode == true)

@@ -241,10 +241,8 @@ public class StandardLocomotionControlScriptCQ6CrawlCharCtrl : MonoBehaviour
 		anim.SetInteger("pose", pose);							// Set the Pose parameter of the animator to the pose variable from VaultX
 
 		currentBaseState = anim.GetCurrentAnimatorStateInfo(0);	// set our currentState variable to the current state of the Base Layer (0) of animation
-		// The counter grows by fixedDeltaTime/armStretchDelayFactor per rendered frame, not per
-		// second. With a 0.02 step at 60 fps, that is 0.24 per second, so it passes 5 after about
-		// 21 s.
-		I_Counter += Time.fixedDeltaTime/armStretchDelayFactor;	// the delay in arm translation from being rested on knees
+		// The counter grows by 1/armStretchDelayFactor per second, so it passes 5 after 25 s.
+		I_Counter += Time.deltaTime/armStretchDelayFactor;	// the delay in arm translation from being rested on knees
 
 		// Any base-layer state other than Idle.idle resets the counter.
 		if(currentBaseState.fullPathHash != idleState)			// make the delay in arm translation zero if the player has moved, runs, jumps or rolls
@@ -315,7 +313,7 @@ public class StandardLocomotionControlScriptCQ6CrawlCharCtrl : MonoBehaviour
 		if(flymode)
 		{
 
-			if(Input.GetKey("w") || Input.GetKey("down") || Input.GetKey(KeyCode.Mouse0))
+			if(Input.GetKey("w") || Input.GetKey("up") || Input.GetKey(KeyCode.Mouse0))
 			{
 				// In fly mode, moving is 1 unit/s, or 20 with Shift or the right mouse button.
 				// Turning is 20 deg/s, or 80.

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum KeyCode { A, C, D, E, F, J, Q, S, W, Space, Escape, DownArrow, LeftShift, RightShift, KeypadPlus, Mouse0, Mouse1, Mouse2 }
+	public enum KeyCode { A, C, D, E, F, J, Q, S, W, Space, Escape, UpArrow, DownArrow, RightArrow, LeftShift, RightShift, KeypadPlus, Mouse0, Mouse1, Mouse2 }
 
 	public static class Input
 	{
@@ -52,7 +52,9 @@ namespace UnityEngine
 		{
 			KeyCode.Space => "space",
 			KeyCode.Escape => "escape",
+			KeyCode.UpArrow => "up",
 			KeyCode.DownArrow => "down",
+			KeyCode.RightArrow => "right",
 			KeyCode.LeftShift => "left shift",
 			KeyCode.RightShift => "right shift",
 			KeyCode.KeypadPlus => "[+]",

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -61,14 +62,20 @@ public class ExamTests
 		Assert.True(Vault.accessEntranceSection);
 	}
 
+	// Alone in the scene, with no other exam to turn the controls back on, it hands them back itself.
 	[Fact]
-	public void GateExamClosesItselfOnTheRightAnswers()
+	public void GateExamClosesItselfOnTheRightAnswersAndHandsBackTheControls()
 	{
-		Open("ExamRoaringHillGate");
+		Game.Start("Entrance", "Vault.cameraView first");
+		foreach (var exam in Engine.objects.Where(o => o.GetComponent<Exam>() != null && o.name != "ExamRoaringHillGate"))
+			exam.SetActive(false);
+		Game.Do("click ExamRoaringHillGate", "frames 1");
 		Assert.True(Game.Shows("Roaring Hill Gate Exam"));
+		Assert.True(ControlsOn(false));
 		// Soda Straws, Flowstone, Stalagmites, Popcorn, limestone, Yes: 5174
 		Game.Do("click 260 202", "click 260 242", "click 260 322", "click 260 362", "click 740 272", "click 220 547", "click 630 402", "frames 1");
 		Assert.True(Vault.accessRoaringHillGate);
 		Assert.False(Game.Shows("Roaring Hill Gate Exam"));
+		Assert.True(ControlsOn(true));
 	}
 }

@@ -41,6 +41,11 @@ public class LocomotionTests
 		Game.Do("key w 50", "key e 50", "key left shift+w 10");
 		Assert.Equal(5, vincent.position.z, 3);
 		Assert.Equal(1, vincent.position.y, 3);
+		// The up arrow flies forward; the down arrow flies back and down, without turning.
+		Game.Do("key up 50", "key down 50", "key down 50");
+		Assert.Equal(4, vincent.position.z, 3);
+		Assert.Equal(-1, vincent.position.y, 3);
+		Assert.Equal(0, vincent.eulerAngles.y, 3);
 		Game.Do("key d 50");
 		Assert.Equal(20, vincent.eulerAngles.y, 3);
 		Game.Do("key left shift+a 50");
