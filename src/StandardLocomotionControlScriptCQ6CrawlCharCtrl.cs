@@ -183,25 +183,25 @@ public class StandardLocomotionControlScriptCQ6CrawlCharCtrl : MonoBehaviour
 			// The ray starts a quarter radius above CrawlCollider and points up. The casts look
 			// for a roof within each transition distance, hitting every layer and ignoring
 			// triggers.
-			Ray crawlRay = new Ray(m_CrawlCollider.transform.position + Vector3.up * m_Capsule.radius * 0.5f * 0.5f, Vector3.up);
+			Ray crawlRay = new Ray(m_CrawlCollider.transform.position + Vector3.up * m_Capsule.radius * k_Half * k_Half, Vector3.up);
 			// The blocks run in sequence and each sees the pose set by the one before. Under a
 			// very low roof, one frame can drop from upright to prone, but rising goes at most one
 			// step per frame.
-			if (pose == 3 && Physics.SphereCast(crawlRay, m_Capsule.radius * 0.5f * 0.5f * 0.5f, uprightToCrouchTransition, ~0, QueryTriggerInteraction.Ignore) == true)
+			if (pose == 3 && Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half * k_Half * k_Half, uprightToCrouchTransition, ~0, QueryTriggerInteraction.Ignore) == true)
 			{
 				pose = 2;
 				Vault3.justChangedPose = true;
 			} 
 			if (pose == 2)
 			{
-				if (Physics.SphereCast(crawlRay, m_Capsule.radius * 0.5f, crouchToCrawlTransition, ~0, QueryTriggerInteraction.Ignore) == true)
+				if (Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half, crouchToCrawlTransition, ~0, QueryTriggerInteraction.Ignore) == true)
 				{
 					pose = 1;
 					Vault3.justChangedPose = true;
 				}
 				// The raise checks use a sphere four times wider than the upright-to-crouch and
 				// crawl-to-prone drop checks.
-				if (Physics.SphereCast(crawlRay, m_Capsule.radius * 0.5f, uprightToCrouchTransition, ~0, QueryTriggerInteraction.Ignore) == false)
+				if (Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half, uprightToCrouchTransition, ~0, QueryTriggerInteraction.Ignore) == false)
 				{
 					pose = 3;
 					Vault3.justChangedPose = true;
@@ -209,18 +209,18 @@ public class StandardLocomotionControlScriptCQ6CrawlCharCtrl : MonoBehaviour
 			} 
 			if (pose == 1)
 			{
-				if (Physics.SphereCast(crawlRay, m_Capsule.radius * 0.5f * 0.5f * 0.5f, crawlToProneTransition, ~0, QueryTriggerInteraction.Ignore) == true)
+				if (Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half * k_Half * k_Half, crawlToProneTransition, ~0, QueryTriggerInteraction.Ignore) == true)
 				{
 					pose = 0;
 					Vault3.justChangedPose = true;
 				}
-				if (Physics.SphereCast(crawlRay, m_Capsule.radius * 0.5f, crouchToCrawlTransition, ~0, QueryTriggerInteraction.Ignore) == false)
+				if (Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half, crouchToCrawlTransition, ~0, QueryTriggerInteraction.Ignore) == false)
 				{
 					pose = 2;
 					Vault3.justChangedPose = true;
 				}
 			} 
-			if (pose == 0 && Physics.SphereCast(crawlRay, m_Capsule.radius * 0.5f, crawlToProneTransition, ~0, QueryTriggerInteraction.Ignore) == false)
+			if (pose == 0 && Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half, crawlToProneTransition, ~0, QueryTriggerInteraction.Ignore) == false)
 			{
 				pose = 1;
 				Vault3.justChangedPose = true;
