@@ -248,7 +248,7 @@ public class StandardLocomotionControlScriptCQ5CrawlRigBdy : MonoBehaviour
 			if (pose == 3)
 			{
 				//check if above ok to be crouched
-				if (Physics.SphereCast(ray, m_Capsule.radius * k_Half * k_Half * k_Half, uprightToCrouchTransition, ~0, QueryTriggerInteraction.Ignore)) 
+				if (Physics.SphereCast(ray, m_Capsule.radius * k_Half * k_Half * k_Half, uprightToCrouchTransition, Physics.AllLayers, QueryTriggerInteraction.Ignore)) 
 				{
 					pose = 2;
 					Vault3.justChangedPose = true;
@@ -258,13 +258,13 @@ public class StandardLocomotionControlScriptCQ5CrawlRigBdy : MonoBehaviour
 			if (pose == 2)
 			{
 				//check if above ok to be crawled
-				if (Physics.SphereCast(ray, m_Capsule.radius * k_Half, crouchToCrawlTransition, ~0, QueryTriggerInteraction.Ignore))
+				if (Physics.SphereCast(ray, m_Capsule.radius * k_Half, crouchToCrawlTransition, Physics.AllLayers, QueryTriggerInteraction.Ignore))
 				{
 					pose = 1;
 					Vault3.justChangedPose = true;
 				}
 				//check if above ok to be only crouched - stand up
-				if (!Physics.SphereCast(ray, m_Capsule.radius * k_Half, uprightToCrouchTransition, ~0, QueryTriggerInteraction.Ignore))
+				if (!Physics.SphereCast(ray, m_Capsule.radius * k_Half, uprightToCrouchTransition, Physics.AllLayers, QueryTriggerInteraction.Ignore))
 				{
 					pose = 3;
 					Vault3.justChangedPose = true;
@@ -273,13 +273,13 @@ public class StandardLocomotionControlScriptCQ5CrawlRigBdy : MonoBehaviour
 			if (pose == 1)
 			{
 				//check if above ok to be proned
-				if (Physics.SphereCast(ray, m_Capsule.radius * k_Half * k_Half * k_Half, crawlToProneTransition, ~0, QueryTriggerInteraction.Ignore))
+				if (Physics.SphereCast(ray, m_Capsule.radius * k_Half * k_Half * k_Half, crawlToProneTransition, Physics.AllLayers, QueryTriggerInteraction.Ignore))
 				{
 					pose = 0;
 					Vault3.justChangedPose = true;
 				}
 				//check if above ok to be only crawled
-				if (!Physics.SphereCast(ray, m_Capsule.radius * k_Half, crouchToCrawlTransition, ~0, QueryTriggerInteraction.Ignore))
+				if (!Physics.SphereCast(ray, m_Capsule.radius * k_Half, crouchToCrawlTransition, Physics.AllLayers, QueryTriggerInteraction.Ignore))
 				{
 					pose = 2;
 					Vault3.justChangedPose = true;
@@ -288,7 +288,7 @@ public class StandardLocomotionControlScriptCQ5CrawlRigBdy : MonoBehaviour
 			if (pose == 0)
 			{
 				//check if above ok stay prone
-				if (!Physics.SphereCast(ray, m_Capsule.radius * k_Half, crawlToProneTransition, ~0, QueryTriggerInteraction.Ignore))
+				if (!Physics.SphereCast(ray, m_Capsule.radius * k_Half, crawlToProneTransition, Physics.AllLayers, QueryTriggerInteraction.Ignore))
 				{
 					pose = 1;
 					Vault3.justChangedPose = true;

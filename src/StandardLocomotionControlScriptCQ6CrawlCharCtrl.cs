@@ -187,21 +187,21 @@ public class StandardLocomotionControlScriptCQ6CrawlCharCtrl : MonoBehaviour
 			// The blocks run in sequence and each sees the pose set by the one before. Under a
 			// very low roof, one frame can drop from upright to prone, but rising goes at most one
 			// step per frame.
-			if (pose == 3 && Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half * k_Half * k_Half, uprightToCrouchTransition, ~0, QueryTriggerInteraction.Ignore) == true)
+			if (pose == 3 && Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half * k_Half * k_Half, uprightToCrouchTransition, Physics.AllLayers, QueryTriggerInteraction.Ignore) == true)
 			{
 				pose = 2;
 				Vault3.justChangedPose = true;
 			} 
 			if (pose == 2)
 			{
-				if (Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half, crouchToCrawlTransition, ~0, QueryTriggerInteraction.Ignore) == true)
+				if (Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half, crouchToCrawlTransition, Physics.AllLayers, QueryTriggerInteraction.Ignore) == true)
 				{
 					pose = 1;
 					Vault3.justChangedPose = true;
 				}
 				// The raise checks use a sphere four times wider than the upright-to-crouch and
 				// crawl-to-prone drop checks.
-				if (Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half, uprightToCrouchTransition, ~0, QueryTriggerInteraction.Ignore) == false)
+				if (Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half, uprightToCrouchTransition, Physics.AllLayers, QueryTriggerInteraction.Ignore) == false)
 				{
 					pose = 3;
 					Vault3.justChangedPose = true;
@@ -209,18 +209,18 @@ public class StandardLocomotionControlScriptCQ6CrawlCharCtrl : MonoBehaviour
 			} 
 			if (pose == 1)
 			{
-				if (Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half * k_Half * k_Half, crawlToProneTransition, ~0, QueryTriggerInteraction.Ignore) == true)
+				if (Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half * k_Half * k_Half, crawlToProneTransition, Physics.AllLayers, QueryTriggerInteraction.Ignore) == true)
 				{
 					pose = 0;
 					Vault3.justChangedPose = true;
 				}
-				if (Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half, crouchToCrawlTransition, ~0, QueryTriggerInteraction.Ignore) == false)
+				if (Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half, crouchToCrawlTransition, Physics.AllLayers, QueryTriggerInteraction.Ignore) == false)
 				{
 					pose = 2;
 					Vault3.justChangedPose = true;
 				}
 			} 
-			if (pose == 0 && Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half, crawlToProneTransition, ~0, QueryTriggerInteraction.Ignore) == false)
+			if (pose == 0 && Physics.SphereCast(crawlRay, m_Capsule.radius * k_Half, crawlToProneTransition, Physics.AllLayers, QueryTriggerInteraction.Ignore) == false)
 			{
 				pose = 1;
 				Vault3.justChangedPose = true;

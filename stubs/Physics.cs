@@ -34,6 +34,8 @@ namespace UnityEngine
 
 	public static class Physics
 	{
+		public const int AllLayers = ~0;
+
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo) => Cast(ray, 0, float.PositiveInfinity, out hitInfo);
 
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) => Cast(new Ray(origin, direction), 0, maxDistance, out hitInfo);
