@@ -77,7 +77,7 @@ public class CaveNote : MonoBehaviour
 		if (Screen.width/980.0f < ss) 	 	// 980.0f is virtual screen width, for ajusting for fixed aspect ratio
 			ss = Screen.width/980.0f;
 
-		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3(ss, ss, 1)); 	// to make gui elements relative screen proportions
+		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3(ss, ss, 1)); 	// to make gui elements relative screen proportions
 		GUI.skin = customSkin;
 
 		if (menuActive1)																						// start menu1

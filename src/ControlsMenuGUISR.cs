@@ -107,7 +107,7 @@ public class ControlsMenuGUISR : MonoBehaviour
 		}	
 
 		// All Rect values below are in virtual 980x640 units and are scaled uniformly by ss.
-		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, 
+		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, 
 			new Vector3(ss, ss, 1));
 
 		GUI.skin = customSkin;

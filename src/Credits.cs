@@ -45,7 +45,7 @@ public class Credits : MonoBehaviour
 			ss = Screen.width / 980.0f;
 		}	
 
-		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, 
+		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, 
 			new Vector3(ss, ss, 1));
 
 		GUI.skin = customSkin;

@@ -108,7 +108,7 @@ private int answersum;
     
     // Set before any drawing so every Rect below is in 980x640 layout units and scales uniformly
     // by ss. Z stays 1.
-    GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(ss, ss, 1));
+    GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(ss, ss, 1));
     GUI.skin = customSkin;
     
     if(menuActive0 == true)  // one menu at a time possible

@@ -34,7 +34,7 @@ public class StandardLocomotionControlScriptCQ5 : MonoBehaviour
 	private float ssOld;
 	public GUISkin customSkin;
 	private Vector3 scale;
-	private Vector3 translation = new Vector3(0, 0, 0);
+	private Vector3 translation = Vector3.zero;
 	public float armStretchDelayFactor = 5.0f; // when no moving command is given, the stretch animation is delayed
 	public float I_Counter = 1f;
 	public int I_Switcher = 1;

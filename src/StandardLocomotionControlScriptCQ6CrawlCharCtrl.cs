@@ -23,7 +23,7 @@ public class StandardLocomotionControlScriptCQ6CrawlCharCtrl : MonoBehaviour
 	bool flymode = false;			
 
 	public float armStretchDelayFactor = 5f;
-	Vector3 translation = new Vector3 (0.0f, 0.0f, 0.0f);
+	Vector3 translation = Vector3.zero;
 	public float I_Counter = 1f;		//idle switcher counter
 	public int I_Switcher = 1;		//switcher between underarms and arms down by thighs
 
