@@ -29,12 +29,12 @@ public class ActivatePlayer : MonoBehaviour
 		if(Vault.numberOfPlayers == 2)
 		{
 			gameObject.SetActive(false);
-			if(gameObject.transform.name == "CarlPrefab"){
+			if(gameObject.name == "CarlPrefab"){
 				gameObject.SetActive(true);
 				// In two player, only Carl's ChangeCamera is disabled.
 				GetComponent<ChangeCamera>().enabled = false;
 			}
-			if(gameObject.transform.name == "JoanPrefab"){
+			if(gameObject.name == "JoanPrefab"){
 				gameObject.SetActive(true);
 			}
 		}

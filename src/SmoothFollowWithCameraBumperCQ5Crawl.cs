@@ -24,7 +24,7 @@ public class SmoothFollowWithCameraBumperCQ5Crawl : MonoBehaviour
 
     public virtual void Start()
     {
-        cameraName = transform.gameObject.transform.name;
+        cameraName = name;
     }
 
     public virtual void Awake()
@@ -52,7 +52,7 @@ public class SmoothFollowWithCameraBumperCQ5Crawl : MonoBehaviour
         }
 
         Vector3 wantedPosition = target.TransformPoint(0, height, -distance);
-        Vector3 heading = target.transform.TransformDirection(-1 * Vector3.forward);
+        Vector3 heading = target.TransformDirection(Vector3.back);
 
 
         // Cast backward from the target, ignoring hits on the target itself; in a tight spot the
