@@ -150,7 +150,6 @@ public class CaveNote : MonoBehaviour
 	public virtual void Update()
 	{
 		RaycastHit hit;
-		hit = new RaycastHit();
 		// The hit must be target1's own transform, so a collider on a child does not count.
 		// Camera.main needs a camera tagged MainCamera.
 		if (Input.GetMouseButtonDown (0) && Cursor.visible && Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit) && hit.transform == target1) 

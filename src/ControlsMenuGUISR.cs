@@ -112,7 +112,7 @@ public class ControlsMenuGUISR : MonoBehaviour
 
 		GUI.skin = customSkin;
 
-		if (this.menuActive3) {
+		if (menuActive3) {
 			// Instructions about in cave navigation seem to be needed.
 			if (Vault.venue2 == "kiosk" && 
 				7 < player.transform.position.x && player.transform.position.x < 20 &&

@@ -1356,7 +1356,7 @@ private int answersum;
 //  if mouse button clicked on target1, open the exam menu and turn controls off
 //  RaycastHit variable "hit" needed to invoke Raycast of Input.mousePosition
 
-        RaycastHit hit = new RaycastHit();
+        RaycastHit hit;
         // GetMouseButton is true on every frame the button is held, not just the press. The click
         // only counts while the cursor is visible, and Camera.main needs a camera tagged
         // MainCamera. Only a hit whose transform is target1 opens this exam, so several Exam

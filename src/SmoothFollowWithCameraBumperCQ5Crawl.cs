@@ -34,7 +34,7 @@ public class SmoothFollowWithCameraBumperCQ5Crawl : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        RaycastHit hit = new RaycastHit();
+        RaycastHit hit;
 
         // Only these four camera names recompute distance; any other camera keeps its starting 3.
         if (cameraName == "ThirdPersonCameraCarl" || cameraName == "ThirdPersonCameraJoan" || cameraName == "ThirdPersonCameraVincent" || cameraName == "ThirdPersonCameraJade")

@@ -242,8 +242,7 @@ public class StandardLocomotionControlScriptCQ5CrawlRigBdy : MonoBehaviour
         {
 			// The ray starts a quarter radius above the rigidbody position; the checks run in
 			// order from upright downward, so one frame can lower the pose by more than one step.
-			Vector3 rayTemTopPoint = m_Rigidbody.position + Vector3.up * m_Capsule.radius * k_Half * k_Half;
-			Ray ray = new Ray(rayTemTopPoint, Vector3.up);
+			Ray ray = new Ray(m_Rigidbody.position + Vector3.up * m_Capsule.radius * k_Half * k_Half, Vector3.up);
 
 			if (pose == 3)
 			{
