@@ -18,8 +18,8 @@ public class StandardLocomotionControlScriptCQ5 : MonoBehaviour
 	public int numberOfPlayers;
 
 	//added keyboard control of walking bodies. 'wads' accelerate the body like mouse drag
-	//test number has to exceed 15 until drag affects movement (kind of mouse delay)
-	private int testNumber;
+	//mouseHeldFrames has to exceed 15 until drag affects movement (kind of mouse delay)
+	private int mouseHeldFrames;
 	/// <summary>
 	/// Mouse-drag contributions, added on top of the keyboard axes; hM stays within -1..1, and both
 	/// are zeroed when no drag button is held.
@@ -81,12 +81,12 @@ public class StandardLocomotionControlScriptCQ5 : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		// testNumber counts frames while a drag button is held; steering only starts after 16
+		// mouseHeldFrames counts frames while a drag button is held; steering only starts after 16
 		// frames, which acts as a mouse delay.
 		if (Input.GetKey(KeyCode.Mouse0) || Input.GetKey(KeyCode.Mouse2))
 		{
-			testNumber++;
-			if (testNumber > 15)
+			mouseHeldFrames++;
+			if (mouseHeldFrames > 15)
 			{
 				// A strong sideways drag past 0.9 steps hM by 0.1 per frame, so reaching full turn
 				// takes about ten frames.
@@ -120,7 +120,7 @@ public class StandardLocomotionControlScriptCQ5 : MonoBehaviour
 		}
 		else
 		{
-			testNumber = 0;
+			mouseHeldFrames = 0;
 			hM = 0;
 			vM = 0;
 			Cursor.visible = true;

@@ -17,7 +17,7 @@ public class StandardLocomotionControlScriptCQ6CrawlCharCtrl : MonoBehaviour
 	CharacterController m_Capsule;
 
 	public int numberOfPlayers;
-	int testNumber;
+	int mouseHeldFrames;
 	float vM = 0.0f;	//motion input to V axis
 	float hM = 0.0f;	//motion input to H axis
 	bool flymode = false;			
@@ -86,8 +86,8 @@ public class StandardLocomotionControlScriptCQ6CrawlCharCtrl : MonoBehaviour
 		{
 			// The head-turn only starts after a mouse button is held for more than 15 frames, so
 			// short clicks are not taken as turning.
-			testNumber++;		
-			if (testNumber > 15) 
+			mouseHeldFrames++;		
+			if (mouseHeldFrames > 15) 
 			{
 				if (Input.GetAxis ("HorizontalM")>0.9) hM += 0.1f;
 				if (hM>1.0f) hM = 1f;
@@ -103,7 +103,7 @@ public class StandardLocomotionControlScriptCQ6CrawlCharCtrl : MonoBehaviour
 		}
 		else 
 		{
-			testNumber = 0;
+			mouseHeldFrames = 0;
 			hM = 0.0f;
 			vM = 0.0f;
 			Cursor.visible = true;
@@ -238,7 +238,7 @@ public class StandardLocomotionControlScriptCQ6CrawlCharCtrl : MonoBehaviour
 		anim.SetFloat("Direction", h); 							// Set the Direction parameter of the animator to our horizontal input axis
 		anim.SetFloat("IdleCounter", I_Counter);					// Set the IdleCounter parameter of the animator to the delay before arm translation
 		anim.speed = animSpeed;									// Set the speed of the animator to the public variable animSpeed
-		anim.SetInteger("pose", pose);							// Set the Pose parameter of the animator to the pose variable from VaultX
+		anim.SetInteger("pose", pose);							// Set the Pose parameter of the animator to the pose variable from Vault3
 
 		currentBaseState = anim.GetCurrentAnimatorStateInfo(0);	// set our currentState variable to the current state of the Base Layer (0) of animation
 		// The counter grows by 1/armStretchDelayFactor per second, so it passes 5 after 25 s.
