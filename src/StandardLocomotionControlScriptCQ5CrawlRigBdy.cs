@@ -72,9 +72,9 @@ public class StandardLocomotionControlScriptCQ5CrawlRigBdy : MonoBehaviour
 
 	private static int idleState = Animator.StringToHash("Idle.idle");
 
-	private float timeOld; //time when joystick down (mouse is too jerky and delaying is not possible with fixed head (would create vertigo)
+	private float mouseDownTime; //time when joystick down (mouse is too jerky and delaying is not possible with fixed head (would create vertigo)
 
-	private float timeOld2; //time when inputtedValue changed
+	private float mouseSteerTime; //time when hM last stepped
 
 
 	private Scene scene;
@@ -124,9 +124,9 @@ public class StandardLocomotionControlScriptCQ5CrawlRigBdy : MonoBehaviour
 	{
 		if (Input.GetKey(KeyCode.Mouse0) || Input.GetKey(KeyCode.Mouse2))
 		{
-			if (Time.time - timeOld > mouseMoveDelay)//mouse does not accelerate immediately
+			if (Time.time - mouseDownTime > mouseMoveDelay)//mouse does not accelerate immediately
 			{
-				if (Time.time - timeOld2 > mouseSteerStep)
+				if (Time.time - mouseSteerTime > mouseSteerStep)
 				{
 					if (Input.GetAxis("HorizontalM") > .2)
 					{
@@ -148,7 +148,7 @@ public class StandardLocomotionControlScriptCQ5CrawlRigBdy : MonoBehaviour
 					{
 						hM = hM / 1.1f;
 					}
-					timeOld2 = Time.time;
+					mouseSteerTime = Time.time;
 				}
 				vM = Input.GetAxis("VerticalM");
 				Cursor.visible = false;
@@ -156,7 +156,7 @@ public class StandardLocomotionControlScriptCQ5CrawlRigBdy : MonoBehaviour
 		}
 		else
 		{
-			timeOld = Time.time;
+			mouseDownTime = Time.time;
 			hM = 0;
 			vM = 0;
 			Cursor.visible = true;
@@ -165,7 +165,7 @@ public class StandardLocomotionControlScriptCQ5CrawlRigBdy : MonoBehaviour
 		// Releasing the button restarts the delay, so the next drag waits again.
 		if(Input.GetKeyUp(KeyCode.Mouse0)|| Input.GetKeyUp(KeyCode.Mouse2))
         {
-			timeOld = Time.time;
+			mouseDownTime = Time.time;
         }
 
 		float h = Input.GetAxis("Horizontal") + hM;				// setup h variable as our horizontal input axis
